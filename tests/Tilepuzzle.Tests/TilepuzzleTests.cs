@@ -141,6 +141,40 @@ public class TilepuzzleTests : IDisposable
     }
 
     [Fact]
+    public void EveryShuffleHasTheGapAtBottomLeftAndAnEvenInversionCount()
+    {
+        ChoosePicture("Open");
+        var piece = Field<int[,]>("piece");
+        foreach (var size in new[] { Tuple.Create("puz3", 3), Tuple.Create("puz4", 4), Tuple.Create("puz5", 5) })
+        {
+            form.button_Click(Field<Button>(size.Item1), EventArgs.Empty);
+            int n = size.Item2;
+            for (int start = 0; start < 200; start++)
+            {
+                form.start_Click(Field<Button>("start"), EventArgs.Empty);
+                Assert.Equal(0, piece[n - 1, 0]);
+                var tiles = new List<int>();
+                for (int i = 0; i < n; i++)
+                {
+                    for (int j = 0; j < n; j++)
+                    {
+                        if (piece[i, j] != 0)
+                        {
+                            tiles.Add(piece[i, j]);
+                        }
+                    }
+                }
+                int inversions = 0;
+                for (int a = 0; a < tiles.Count; a++)
+                {
+                    inversions += tiles.Skip(a + 1).Count(later => later < tiles[a]);
+                }
+                Assert.Equal(0, inversions % 2);
+            }
+        }
+    }
+
+    [Fact]
     public void ClickingATileNextToTheGapSlidesItAndOtherTilesStay()
     {
         ChoosePicture("Open");

@@ -323,7 +323,7 @@ class Tilepuzzle : Form
                                     }
                                     else
                                     {
-                                        for (n = 1; n < 4; n++)
+                                        for (n = 0; n < 4; n++)
                                         {
                                             if (!(m == 3 && n == 0))
                                             {
@@ -339,7 +339,7 @@ class Tilepuzzle : Form
                         }
                     }
 
-                    if (disorder % 2 == 1)
+                    if (disorder % 2 == 0)
                     {
                         break;
                     }
