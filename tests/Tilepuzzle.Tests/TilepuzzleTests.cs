@@ -216,4 +216,24 @@ public class TilepuzzleTests : IDisposable
         Assert.Equal(1, Answer(box => box.Close(), () => shot = Draw()));
         Assert.True(Near(shot.GetPixel(150, 350), Color.Blue));
     }
+
+    [Fact]
+    public void The3x3ClearIsShownOnce()
+    {
+        ChoosePicture("Open");
+        Draw();
+        form.start_Click(Field<Button>("start"), EventArgs.Empty);
+        Draw();
+        var piece = Field<int[,]>("piece");
+        for (int v = 1; v <= 9; v++)
+        {
+            piece[(v - 1) / 3, (v - 1) % 3] = v;
+        }
+        piece[1, 0] = 0;
+        piece[2, 0] = 4;
+
+        Click(150, 350);
+        Assert.Equal(1, Answer(box => box.Close(), () => Draw()));
+        Assert.Equal(0, Answer(box => box.Close(), () => Draw()));
+    }
 }

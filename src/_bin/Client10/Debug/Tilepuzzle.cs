@@ -786,7 +786,7 @@ class Tilepuzzle : Form
                     MessageBox.Show("ゲームクリア！");
                     this.breakflag = true;
                     changeflag = false;
-                    this.firstpaint = true;
+                    this.firstpaint = false;
                     this.clickflag = false;
                 }
                 else
