@@ -195,23 +195,28 @@ public class TilepuzzleTests : IDisposable
         Assert.Equal(before, piece);
     }
 
-    [Fact]
-    public void MovingTheLastTileIntoPlaceDrawsThePictureAndShowsTheClear()
+    // Starts a game of size n, puts the tiles in order but for the one under the gap, and clicks that one.
+    void ClickTheLastTile(string size, int n)
     {
         ChoosePicture("Open");
-        form.button_Click(Field<Button>("puz4"), EventArgs.Empty);
+        form.button_Click(Field<Button>(size), EventArgs.Empty);
         Draw();
         form.start_Click(Field<Button>("start"), EventArgs.Empty);
         Draw();
         var piece = Field<int[,]>("piece");
-        for (int v = 1; v <= 16; v++)
+        for (int v = 1; v <= n * n; v++)
         {
-            piece[(v - 1) / 4, (v - 1) % 4] = v;
+            piece[(v - 1) / n, (v - 1) % n] = v;
         }
-        piece[2, 0] = 0;
-        piece[3, 0] = 9;
+        piece[n - 2, 0] = 0;
+        piece[n - 1, 0] = n * (n - 2) + 1;
+        Click(150, 100 + 100 * (n - 1) + 50);
+    }
 
-        Click(150, 450);
+    [Fact]
+    public void MovingTheLastTileIntoPlaceDrawsThePictureAndShowsTheClear()
+    {
+        ClickTheLastTile("puz4", 4);
         Bitmap shot = null;
         Assert.Equal(1, Answer(box => box.Close(), () => shot = Draw()));
         Assert.True(Near(shot.GetPixel(150, 350), Color.Blue));
@@ -220,19 +225,7 @@ public class TilepuzzleTests : IDisposable
     [Fact]
     public void The3x3ClearIsShownOnce()
     {
-        ChoosePicture("Open");
-        Draw();
-        form.start_Click(Field<Button>("start"), EventArgs.Empty);
-        Draw();
-        var piece = Field<int[,]>("piece");
-        for (int v = 1; v <= 9; v++)
-        {
-            piece[(v - 1) / 3, (v - 1) % 3] = v;
-        }
-        piece[1, 0] = 0;
-        piece[2, 0] = 4;
-
-        Click(150, 350);
+        ClickTheLastTile("puz3", 3);
         Assert.Equal(1, Answer(box => box.Close(), () => Draw()));
         Assert.Equal(0, Answer(box => box.Close(), () => Draw()));
     }
