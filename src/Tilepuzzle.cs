@@ -459,7 +459,7 @@ class Tilepuzzle : Form
     }
 
 
-    public void Tilepuzzle_Click(object seneder,MouseEventArgs e)
+    public void Tilepuzzle_Click(object sender,MouseEventArgs e)
     {
 
 
