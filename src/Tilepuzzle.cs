@@ -195,7 +195,7 @@ class Tilepuzzle : Form
                                     }
                                     if (m < i + 1 && n < 3)
                                     {
-                                        (j)--;
+                                        j--;
                                     }
                                 }
                             }
@@ -291,7 +291,7 @@ class Tilepuzzle : Form
                                     }
                                     if (m < i + 1 && n < 4)
                                     {
-                                        (j)--;
+                                        j--;
                                     }
                                 }
                             }
@@ -390,7 +390,7 @@ class Tilepuzzle : Form
                                     }
                                     if (m < i + 1 && n < 5)
                                     {
-                                        (j)--;
+                                        j--;
                                     }
                                 }
                             }
