@@ -169,8 +169,7 @@ class Tilepuzzle : Form
                         {
                             if (!(i == 2 && j == 0))
                             {
-                                int flag = num.Next(1, 10);
-                                piece[i, j] = flag;
+                                piece[i, j] = num.Next(1, 10);
                                 if (piece[i, j] == 7)
                                 {
                                     piece[i, j] = 0;
@@ -266,8 +265,7 @@ class Tilepuzzle : Form
                         {
                             if (!(i == 3 && j == 0))
                             {
-                                int flag = num.Next(1, 17);
-                                piece[i, j] = flag;
+                                piece[i, j] = num.Next(1, 17);
                                 if (piece[i, j] == 13)
                                 {
                                     piece[i, j] = 0;
@@ -365,8 +363,7 @@ class Tilepuzzle : Form
                         {
                             if (!(i == 4 && j == 0))
                             {
-                                int flag = num.Next(1, 26);
-                                piece[i, j] = flag;
+                                piece[i, j] = num.Next(1, 26);
                                 if (piece[i, j] == 21)
                                 {
                                     piece[i, j] = 0;
