@@ -96,8 +96,7 @@ class Tilepuzzle : Form
         
             if(dlg.ShowDialog()==DialogResult.OK)
             {
-                Image image =(Bitmap)Image.FromFile(dlg.FileName);
-                bitmap = new Bitmap(image);
+                bitmap = new Bitmap(Image.FromFile(dlg.FileName));
 
                 firstpaint = true;
             }
